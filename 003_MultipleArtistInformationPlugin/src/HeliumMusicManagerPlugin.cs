@@ -10,7 +10,7 @@ using Imploded.APIs.Discogs;
 
 namespace MultipleArtistInformationPlugin
 {
-    public class HeliumMusicManagerPlugin : IIntermediaPluginInterface, IIntermediaArtistInformationEx
+    public class HeliumMusicManagerPlugin : IBradevexPluginInterface, IBradevexArtistInformationEx
     {
         StringBuilder log = new StringBuilder();
         string MBArtistID = string.Empty;
@@ -27,9 +27,9 @@ namespace MultipleArtistInformationPlugin
             return "1.0.0.0";
         }
 
-        public IntermediaPluginType InternalPluginType()
+        public BradevexPluginType InternalPluginType()
         {
-            return IntermediaPluginType.PluginIntermediaItemInformation;
+            return BradevexPluginType.PluginBradevexItemInformation;
         }
 
         #endregion
@@ -50,7 +50,7 @@ namespace MultipleArtistInformationPlugin
         public string GetArtistSearch(string artist, int page)
         {
             MusicBrainzInputClass mbids = MusicBrainzInputHelper.ParseMBInput(artist);
-            IntermediaPluginResult result = new IntermediaPluginResult();
+            BradevexPluginResult result = new BradevexPluginResult();
 
             string artistId = mbids.MBArtistID;
 
@@ -103,7 +103,7 @@ namespace MultipleArtistInformationPlugin
 
             // A second result wraps the first: its single search item carries the merged artist
             // XML as Details, and the outer result holds only that item and the artist ID.
-            IntermediaPluginResult results = new IntermediaPluginResult();
+            BradevexPluginResult results = new BradevexPluginResult();
 
             SearchResultItem item = new SearchResultItem();
 

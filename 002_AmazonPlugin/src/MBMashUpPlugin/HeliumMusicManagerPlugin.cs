@@ -189,20 +189,20 @@ namespace MBMashUpPlugin
                     // through to NONE and are dropped.
                     if (rel.reltype == "MemberOfBand")
                     {
-                        relin.RelationType = BradevexArtistRelationType.IS_MEMBER_OF_GROUP;       // a group the artist is a member of
+                        relin.RelationType = RelationTypes.relationTypeMemberOf;       // a group the artist is a member of
                     }
                     else
                     {
                         if (rel.aka.ToLower().IndexOf("alter-ego")>=0)
                         {
-                            relin.RelationType = BradevexArtistRelationType.ALTER_EGO;  // their alter-egos
+                            relin.RelationType = RelationTypes.relationTypeAka;  // their alter-egos
                         }
                         else
                         {
-                            relin.RelationType = BradevexArtistRelationType.NONE;
+                            relin.RelationType = RelationTypes.relationTypeUndefined;
                         }
                     }
-                    if (relin.RelationType != BradevexArtistRelationType.NONE)
+                    if (relin.RelationType != RelationTypes.relationTypeUndefined)
                     {
                         res.Artist.RelationList.Add(relin);
                     }

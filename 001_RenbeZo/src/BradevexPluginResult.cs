@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
+
+namespace RenbeZo
+{
+    /// <summary>
+    /// What a plug-in hands back to the host, as the XML of toXML().
+    /// </summary>
+    public class BradevexPluginResult
+    {
+        public ArtistResult Artist = new ArtistResult();
+        public AlbumResult Album = new AlbumResult();
+        public AlbumReviewResult AlbumReviewResult = new AlbumReviewResult();
+        public SearchResults SearchResults = new SearchResults();
+
+        public string toXML()
+        {
+            XmlSerializer serializer = new XmlSerializer(typeof(BradevexPluginResult));
+            using (StringWriter writer = new StringWriter())
+            {
+                serializer.Serialize(writer, this);
+                return writer.ToString();
+            }
+        }
+    }
+
+    public class ArtistResult
+    {
+        public bool IsEmpty = true;
+        public string IsGroup = string.Empty;
+        public int FormedYear;
+        public int DisbandedYear;
+        public List<RelationItem> RelationList = new List<RelationItem>();
+        public List<string> URLList = new List<string>();
+        public string PictureFile = string.Empty;
+        public string MusicBrainzArtistID = string.Empty;
+    }
+
+    public class AlbumResult
+    {
+        public bool IsEmpty = true;
+        public string Title = string.Empty;
+        public string AlbumArtist = string.Empty;
+        public string Publisher = string.Empty;
+        public string ReleaseDate = string.Empty;
+        public int TotalCDs;
+        public string PictureFile = string.Empty;
+        public List<TrackResult> TrackList = new List<TrackResult>();
+    }
+
+    public class TrackResult
+    {
+        public string Album = string.Empty;
+        public string Title = string.Empty;
+        public string Artist = string.Empty;
+        public string SortArtist = string.Empty;
+        public int CurrentTrack;
+        public int Duration;
+        public string TotalTracks = string.Empty;
+    }
+
+    public class AlbumReviewResult
+    {
+        public ReviewResult Review = new ReviewResult();
+    }
+
+    public class ReviewResult
+    {
+        public string Text = string.Empty;
+    }
+
+    public class SearchResults
+    {
+        public List<SearchResultItem> ResultList = new List<SearchResultItem>();
+    }
+
+    public class SearchResultItem
+    {
+        public string Title = string.Empty;
+        public string ID = string.Empty;
+        public string Details = string.Empty;
+    }
+}
