@@ -545,8 +545,7 @@ namespace MBMashUpPlugin
                 if (WebUtils.GetImageFromURL(urlToDownload,
                      ref tempImagePath))
                 {
-                    // This is stored as the artist picture, not the album picture.
-                    res.Artist.PictureFile = tempImagePath;
+                    res.Album.PictureFile = tempImagePath;
                 }
             }
         }
