@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
+using Imploded.APIs.APIBase.Audio;
 
 namespace RenbeZo
 {
@@ -35,6 +36,51 @@ namespace RenbeZo
         public List<string> URLList = new List<string>();
         public string PictureFile = string.Empty;
         public string MusicBrainzArtistID = string.Empty;
+
+        /// <summary>
+        /// Adds what one web service knows of the artist. A value the result already has is kept,
+        /// so the source merged first wins; list entries are added.
+        /// </summary>
+        public void MergeWithArtistInformation(ArtistInformation info)
+        {
+            if (info.MusicBrainzArtistID != string.Empty || info.URLs.Count > 0 || info.PictureURL != string.Empty)
+            {
+                IsEmpty = false;
+            }
+            if (MusicBrainzArtistID == string.Empty)
+            {
+                MusicBrainzArtistID = info.MusicBrainzArtistID;
+            }
+            if (IsGroup == string.Empty)
+            {
+                IsGroup = info.IsGroup;
+            }
+            if (FormedYear == 0)
+            {
+                FormedYear = info.FormedYear;
+            }
+            if (DisbandedYear == 0)
+            {
+                DisbandedYear = info.DisbandedYear;
+            }
+            URLList.AddRange(info.URLs);
+            foreach (string similar in info.SimilarArtists)
+            {
+                RelationList.Add(new RelationItem(similar, RelationTypes.relationTypeSimilarArtists));
+            }
+            foreach (string member in info.Members)
+            {
+                RelationList.Add(new RelationItem(member, RelationTypes.relationTypeGroupMembers));
+            }
+            if (PictureFile == string.Empty && info.PictureURL != string.Empty)
+            {
+                string tempImagePath = Path.GetTempPath() + Path.GetFileName(info.PictureURL);
+                if (WebUtils.GetImageFromURL(info.PictureURL, ref tempImagePath))
+                {
+                    PictureFile = tempImagePath;
+                }
+            }
+        }
     }
 
     public class AlbumResult
