@@ -39,7 +39,8 @@ namespace RenbeZo
 
         /// <summary>
         /// Adds what one web service knows of the artist. A value the result already has is kept,
-        /// so the source merged first wins; list entries are added.
+        /// so the source merged first wins; list entries are added. An artist the service knows
+        /// makes the result non-empty.
         /// </summary>
         public void MergeWithArtistInformation(ArtistInformation info)
         {
