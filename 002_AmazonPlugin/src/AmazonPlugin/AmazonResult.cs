@@ -33,7 +33,7 @@ namespace AmazonPlugin
         public void DownloadTrackResults(string asin, int page, bool detail)
         {
             string query = string.Format(detail ? AmazonConstants.AMAZON_TRACK_QUERYSTRING_DETAIL :
-                AmazonConstants.AMAZON_TRACK_QUERYSTRING, asin, AmazonConstants.SEARCH_INDEX_MUSIC, page);
+                AmazonConstants.AMAZON_TRACK_QUERYSTRING, asin);
             string url = string.Format(AmazonConstants.BASE_URL, AmazonConstants.BASE_URL_US) + "?" +
                 SignQuery(AmazonConstants.BASE_URL_US, query, DateTime.UtcNow);
             XDocument xdoc = XDocument.Load(url);
