@@ -43,7 +43,7 @@ namespace BackEnd.Tests
         {
             BradevexPluginResult res = Services.Result(() => new HeliumMusicManagerPlugin().GetAlbumResultByMBID(ReleaseMBID, "Night Songs", false, true));
             Assert.Equal("Night Songs", res.Album.Title);
-            Assert.Equal(new[] { "1 First Light 245 The Lanterns 12", "2 Guest Song 180 The Candles 12" },
+            Assert.Equal(new[] { "1 First Light 245 The Lanterns 12", "2 Guest Song 0 The Candles 12" },
                 res.Album.TrackList.Select(t => t.CurrentTrack + " " + t.Title + " " + t.Duration + " " + t.Artist + " " + t.TotalTracks));
             Assert.Equal("Harbour Records", res.Album.Publisher);
             Assert.Equal("1995-03-01", res.Album.ReleaseDate);

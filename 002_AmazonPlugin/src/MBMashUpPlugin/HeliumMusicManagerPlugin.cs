@@ -150,12 +150,12 @@ namespace MBMashUpPlugin
                 res.Artist.IsGroup = "false";
             }
             int year = -1;
-            // When TryParse fails it sets year to 0, not -1, so a missing or partial date such as
-            // "1990-05" is stored as 0.
-            int.TryParse(begin, out year);
+            // Only the year of a date such as "1990-05-12" is read. When TryParse fails it sets
+            // year to 0, not -1, so a missing date is stored as 0.
+            int.TryParse(begin.Split('-')[0], out year);
             res.Artist.FormedYear = year;
             year = -1;
-            int.TryParse(end, out year);
+            int.TryParse(end.Split('-')[0], out year);
             res.Artist.DisbandedYear = year;
             // A relation-list without a target-type attribute throws here, before any filtering
             // happens.
@@ -342,7 +342,7 @@ namespace MBMashUpPlugin
                     select new
                     {                        
                         title = track.Element(ns + "title").Value,
-                        duration = track.Element(ns + "duration").Value,
+                        duration = (string)track.Element(ns + "duration"),
                         artist = (track.Element(ns + "artist") == null ? "" : track.Element(ns + "artist").Element(ns + "name").Value),
                         artistsortname = (track.Element(ns + "artist") == null ? "" : track.Element(ns + "artist").Element(ns + "sort-name").Value),
                     };
@@ -599,6 +599,7 @@ namespace MBMashUpPlugin
                     {
                         selectedRelease = form.selectedIndex();
                     }
+                    form.Dispose();
                 }
             }
             if (selectedRelease > -1)
