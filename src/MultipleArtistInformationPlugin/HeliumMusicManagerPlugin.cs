@@ -15,7 +15,7 @@ namespace MultipleArtistInformationPlugin
         StringBuilder log = new StringBuilder();
         string MBArtistID = string.Empty;
 
-        #region IIntermediaPluginInterface Members
+        #region IBradevexPluginInterface Members
 
         public string PluginName()
         {
@@ -34,7 +34,7 @@ namespace MultipleArtistInformationPlugin
 
         #endregion
 
-        #region IIntermediaPluginResults Members
+        #region MusicBrainz Lookup by PUID
 
         private ArtistInformation GetResultFromMusicBrainz(string puid)
         {
@@ -45,7 +45,7 @@ namespace MultipleArtistInformationPlugin
 
         #endregion
 
-        #region IIntermediaItemInformation Members
+        #region IBradevexArtistInformationEx Members
 
         public string GetArtistSearch(string artist, int page)
         {
