@@ -173,7 +173,7 @@ namespace MBMashUpPlugin
                                           artisttype = (rel.Element(ns + "artist").Attribute("type") == null ? null : rel.Element(ns + "artist").Attribute("type").Value),
                                           artistname = rel.Element(ns + "artist").Element(ns + "name").Value,
                                           artistsortname = rel.Element(ns + "artist").Element(ns + "sort-name").Value,
-                                          artistlifespan = (rel.Element(ns + "artist").Element(ns + "life-span") == null ? null : rel.Element(ns + "artist").Element(ns + "life-span")),
+                                          artistlifespan = rel.Element(ns + "artist").Element(ns + "life-span"),
                                           aka = (rel.Element(ns + "artist").Element(ns + "disambiguation") == null ? "" : rel.Element(ns + "artist").Element(ns + "disambiguation").Value)
                                       }
                       };
@@ -241,8 +241,7 @@ namespace MBMashUpPlugin
             string url = string.Format("http://ws.audioscrobbler.com/2.0/?method=artist.getinfo&mbid={0}&api_key=YOUR_LASTFM_API_KEY", HttpUtility.UrlEncode(artistMBID));
             // create an XDocument from the url
             XDocument xdoc = loadXml(url);
-            bool status = xdoc.Root.Attribute("status").Value == "ok";
-            if (status)
+            if (xdoc.Root.Attribute("status").Value == "ok")
             {
                 LastFmPlugin.LastFmResultParser.GetArtistInfoFromXDoc(xdoc,res);
             }

@@ -39,8 +39,7 @@ namespace MultipleArtistInformationPlugin
         private ArtistInformation GetResultFromMusicBrainz(string puid)
         {
             MusicBrainzClient mbClient = new MusicBrainzClient();
-            ArtistInformation artist = mbClient.GetArtistInformationByPUID(puid);
-            return artist;
+            return mbClient.GetArtistInformationByPUID(puid);
         }
 
         #endregion
@@ -79,7 +78,7 @@ namespace MultipleArtistInformationPlugin
             }
 
             LastFMClient lfmClient = new LastFMClient();
-            ArtistInformation lfmInfo = new ArtistInformation();
+            ArtistInformation lfmInfo;
             // Last.fm is queried by artist ID when one was found by any route, otherwise by the
             // parsed artist name.
             if (artistId != string.Empty)
@@ -99,7 +98,7 @@ namespace MultipleArtistInformationPlugin
             ArtistInformation discogsInfo = discogs.GetArtistInformationByName(mbids.Artist, 0);
             result.Artist.MergeWithArtistInformation(discogsInfo);
 
-            string resultsX = result.toXML();
+            string resultXml = result.toXML();
 
             // A second result wraps the first: its single search item carries the merged artist
             // XML as Details, and the outer result holds only that item and the artist ID.
@@ -112,7 +111,7 @@ namespace MultipleArtistInformationPlugin
             // The artist name serves as both title and item ID.
             item.ID = mbids.Artist;
 
-            item.Details = resultsX;
+            item.Details = resultXml;
 
             if (!string.IsNullOrEmpty(artistId))
             {
@@ -121,9 +120,7 @@ namespace MultipleArtistInformationPlugin
 
             results.SearchResults.ResultList.Add(item);
 
-            string ok = results.toXML();
-
-            return ok;
+            return results.toXML();
         }
 
         /// <summary>
